@@ -403,7 +403,7 @@ public partial class ii_program_l
 		case "_VERSION1":            s   =    ""+ii_version_l.VERSION1; bb = ax;  break;
 		case "_VERSION2":            s   =    ""+ii_version_l.VERSION2; bb = ax;  break;
 		case "_W":case "_WW":case "_WX":  s   =    _pmx_s(y,z_n.real_test_s,z_n.inp_out_s,job_permission_s); bb = ay;  break;
-		case "_W_I":case "_W_INP":case "_W_O":case "_W_OUT":  s   =    _pmx_s(z_n.real_test_s,y,z_n.substring_s(y,3,1),job_permission_s); bb = ay;  break;
+		case "_W_I":case "_W_INP":case "_W_O":case "_W_OUT":  s   =    _pmx_s(y,z_n.real_test_s,z_n.substring_s(y,3,1),job_permission_s); bb = ay;  break;
 		case "_W_REAL":case "_W_TEST":    s   =    _pmx_s(y,z_n.substring_s(y,3,4),z_n.inp_out_s,job_permission_s);  bb = ay;  break;
 		case "_W_REAL_I":case "_W_REAL_INP":case "_W_REAL_O":case "_W_REAL_OUT":case "_W_TEST_I":case "_W_TEST_INP":case "_W_TEST_O":case "_W_TEST_OUT":
                 s   =    _pmx_s(y,z_n.substring_s(y,3,4),z_n.substring_s(y,8,1),job_permission_s);  bb = ay;  break;
