@@ -18,7 +18,7 @@ public class ii_db_l{
  public int utf8_get=0,utf8_set=0;
  public ii_db_l(ii_z_l z_ni){
   // Texts both databases share.
-  c_s="||";n_s="N";now0_s="CURRENT_TIMESTAMP";now_date_s="CURRENT_DATE";
+  c_s="||";now0_s="CURRENT_TIMESTAMP";now_date_s="CURRENT_DATE";
   lock1_s="FOR UPDATE";func_returns_s="RETURNS";substr_s="SUBSTRING";
   sql_date_time_s="TIMESTAMP";sql_nchar_s="NCHAR";sql_null_s="NULL";
   sql_nvarchar_s="NCHAR VARYING";sql_varchar_s="VARCHAR";user_sep_s="_";
@@ -27,7 +27,7 @@ public class ii_db_l{
    now8_s="REPLACE(CAST(CURRENT_DATE AS VARCHAR(10)),'-','')";
    now17_s="SUBSTRING(REPLACE(CAST(CURRENT_TIMESTAMP AS VARCHAR(24)),'-','') FROM 1 FOR 17)";
   }else if('F'==z_ni.db_c){
-   admin_s="postgres";sql_length_s="LENGTH";
+   admin_s="postgres";n_s="N";sql_length_s="LENGTH";
    now8_s="TO_CHAR(CURRENT_TIMESTAMP,'YYYYMMDD')";
    now17_s="TO_CHAR(CURRENT_TIMESTAMP,'YYYYMMDD HH24:MI:SS')";
   }
