@@ -1,4 +1,7 @@
 using System;
+// The test classes share the databases: Firebird may refuse the commit of a class's CREATE TABLE while
+// another class runs DDL, so the classes run one after another.
+[assembly:Xunit.CollectionBehavior(DisableTestParallelization=true)]
 /// <summary>
 /// Shared test setup: z_n for database kind 'D' (Firebird) or 'F' (Symfoware stand-in) and the logins,
 /// from the II_* environment that scripts/servers.sh exports.
