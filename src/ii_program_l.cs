@@ -114,13 +114,14 @@ public partial class ii_program_l{
  }
  /// <summary>
  /// An ownership table name: kind letters (after the leading '_' up to the next '_') + "_" +
- /// permission + "_" + first letter of real_test [+ "_" + first letter of inp_out].
+ /// permission + "_" + first letter of real_test [+ "_" + first letter of inp_out, for a W kind;
+ /// an M kind has no input/output part].
  /// </summary>
  public string _pmx_s(string kind_si,string real_test_si,string inp_out_si,string permission_si){
   int i=z_n.index(kind_si,'_',1);
   string s=(-1==i?z_n.substring_s(kind_si,1):z_n.substring_s(kind_si,1,i-1))
           +"_"+permission_si+"_"+z_n.substring_s(real_test_si,0,1);
-  if(false==z_n.equal_b(inp_out_si,""))s=s+"_"+z_n.substring_s(inp_out_si,0,1);
+  if('M'!=z_n.get_c(s,0)&&false==z_n.equal_b(inp_out_si,""))s=s+"_"+z_n.substring_s(inp_out_si,0,1);
   return s;
  }
  /// <summary>

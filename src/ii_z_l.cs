@@ -41,7 +41,8 @@ public class ii_z_l{
  public ii_z_l(){
   ii_data_l counter_n=new ii_data_l();
   string exe_s=Path.GetFullPath(Environment.GetCommandLineArgs()[0]);
-  computer_s=machine_name_s();
+  // The machine name as _COMPUTER gives it, the form a table name can hold.
+  computer_s=replace_s(to_upper_s(machine_name_s()),'-','_');
   // 'W' Windows (Win32NT), 'U' Unix, 'M' MacOSX.
   os_c=get_c(Environment.OSVersion.Platform.ToString(),0);
   os_ver_s=Environment.OSVersion.Version.ToString();

@@ -127,9 +127,9 @@ public class ii_program_l_t:IDisposable{
  [Fact]
  public void ownership_v(){
   open_v('D');
-  Assert.Equal(new[]{"M_ABCD_T","W_ABCD_T_I","W_ABCD_T_O","W_ABCD_R_O","MP_WXYZ_R_I","WP_WXYZ_R_I"},
+  Assert.Equal(new[]{"M_ABCD_T","W_ABCD_T_I","W_ABCD_T_O","W_ABCD_R_O","MP_WXYZ_R","WP_WXYZ_R_I"},
    new[]{s("_M"),s("_W"),s("_W_O"),s("_W_REAL_OUT"),s("_MP_REAL_WXYZ"),s("_WP_REAL_INP_WXYZ")});
-  Assert.Equal("WP_ABCD_T_IM"+z_n.computer_s,s("_WORK_TABLE"));
+  Assert.Equal("WP_ABCD_T_IM"+s("_COMPUTER"),s("_WORK_TABLE"));
  }
  [Theory,InlineData('D'),InlineData('F')]
  public void sql_result_v(char db_c){
