@@ -120,7 +120,7 @@ public class ii_program_l_t:IDisposable{
   Assert.Equal(new[]{"A001","Pen","120","Kind1"},
    run_sx("?_SELECT1? ?_SELECT2? ?_SELECT3?,L_KIND.KNAME FROM ?_FROM1? ?_LEFT4? ?_WHERE1? ?_WHERE_AND? ?_L&NAME? ?_WHERE_AND? I.PRICE?_VCGE&PRICE? AND ?_VE&CODE? ?_ORDER1?"));
   Assert.Equal(new[]{"A002","A001"},run_sx("SELECT ?_1? FROM ?_TABLE? ?_T? ?_ORDER1?"));
-  Assert.Equal(new[]{"K1","2"},run_sx("SELECT ?_4?,COUNT(*) FROM ?_TABLE? ?_T? ?_GROUP##??_GROUP4? ?_ORDER_BY1?"));
+  Assert.Equal(new[]{"K1","2"},run_sx("SELECT ?_4?,COUNT(*) FROM ?_TABLE? ?_T? ?_GROUP##??_GROUP4??_GROUP5? ?_ORDER_BY1?"));
   Assert.Equal(new[]{"A","3","C"},new[]{s("_A1"),s("_A_C"),s("_A3")});
   Assert.Equal(new[]{"","UNION","I.NAME LIKE "+z_mt_n.db_n.n_s+"'%Pen%'"},new[]{s("_UNION1"),s("_UNION2"),s("_I&NAME")});
  }

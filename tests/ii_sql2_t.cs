@@ -17,8 +17,8 @@ public class ii_sql2_t{
   if('D'==db_c){d_n=new ii_sql2d_l(z_n,z_mt_n);dual_s=" FROM RDB$DATABASE";}
   else f_n=new ii_sql2f_l(z_n,z_mt_n);
  }
- int sql(string sql_s,string command_s="SQL",string file_s="",string n_s=""){
-  string user_s=ii_test_l.user_s(z_n.db_c,n_s),password_s=ii_test_l.password_s(z_n.db_c);
+ int sql(string sql_s,string command_s="SQL",string file_s="",string n_s="",string password_s=null){
+  string user_s=ii_test_l.user_s(z_n.db_c,n_s);password_s=password_s??ii_test_l.password_s(z_n.db_c);
   if(null!=d_n)return d_n.sql(a,command_s,user_s,password_s,sql_s,file_s,"","");
   return f_n.sql(a,command_s,user_s,password_s,sql_s,file_s,"","");
  }
@@ -56,6 +56,9 @@ public class ii_sql2_t{
   // another user id reconnects, and back
   Assert.Equal(new[]{ii_test_l.user_s(db_c,"2")},(0==sql("SELECT CURRENT_USER"+dual_s,"SQL","","2")?a:null).ToArray());
   Assert.Equal(new[]{ii_test_l.user_s(db_c,"")},rows_sx("SELECT CURRENT_USER"+dual_s));
+  // a login that fails once does not keep the next call from connecting
+  Assert.Equal(5,sql("SELECT CURRENT_USER"+dual_s,"SQL","","2","wrong"));
+  Assert.Equal(new[]{ii_test_l.user_s(db_c,"2")},(0==sql("SELECT CURRENT_USER"+dual_s,"SQL","","2")?a:null).ToArray());
   // error
   Assert.Equal(5,sql("SELECT * FROM T2_NONE"));
   Assert.Equal("SELECT * FROM T2_NONE",z_n.err3_s);
@@ -93,6 +96,14 @@ public class ii_sql2_t{
   close_v();
   open_v(db_c);
   Assert.Equal(new[]{"x","x"},rows_sx("SELECT S FROM T2_TRAN"));
+  // another user id drops the open transaction; the next BEGIN starts a new one
+  ok_v("BEGIN TRAN");
+  ok_v("INSERT INTO T2_TRAN (K) VALUES (3)");
+  Assert.Equal(0,sql("SELECT CURRENT_USER"+dual_s,"SQL","","2"));
+  ok_v("BEGIN TRAN");
+  ok_v("INSERT INTO T2_TRAN (K) VALUES (4)");
+  ok_v("ROLLBACK ");
+  Assert.Equal(new[]{"2"},rows_sx("SELECT COUNT(*) FROM T2_TRAN"));
   close_v();
  }
  [Theory,InlineData('D'),InlineData('F')]

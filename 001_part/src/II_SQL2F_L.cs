@@ -59,18 +59,19 @@ public class ii_sql2f_l{
    if(true==z_n.equal_b(command_si,"SQL"))
     z_n.clear_v(data_ai);
    // A different user ID forces reconnect; an open transaction is neither committed nor rolled
-   // back.
+   // back, and goes with the connection.
    if(OFF!=sw_sql && false==z_n.equal_b(user_id_si,user_id_s)){
     this.close_v(z_n.NOT_TRANSACTION);
    }
    user_id_s=user_id_si;
    if(OFF==sw_sql){
-    sw_sql=ON;
     connection_s=connection0_s+"User ID="+user_id_s+";Password="+passwd_si+";";
     exception_s="ConnectionString";
     Connection_n.ConnectionString=connection_s;
     exception_s="Open()";
     Connection_n.Open();
+    // ON only once open, so a failed open is tried again on the next call.
+    sw_sql=ON;
     exception_s="CreateComand()";
     Command_n=Connection_n.CreateCommand();
     Command_n.CommandTimeout=z_n.timeout_sql;
@@ -272,5 +273,7 @@ public class ii_sql2f_l{
    }catch(System.Exception e){}
   }
   sw_sql=OFF;
+  // A transaction left open ends with the connection.
+  sw_transaction=0;
  }
 }

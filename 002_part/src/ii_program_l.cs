@@ -540,9 +540,10 @@ public partial class ii_program_l
 		{ if ( z_n.equal_b(y,"_GROUP##","_GROUP$$") ) { s = " "; group_by_s = "GROUP BY "; bb = ay; break; } // _GROUP##
 		  i =    z_n.to_int( z_n.substring_s(y,6) ,'-',0,1); if ( z_n.length(y) > 6 && z_n.return_b )
 		  { if ( 1 == i ) group_by_s = "GROUP BY ";
-		    // Only columns whose mark4_s is "G" take part in GROUP BY. The others give empty text
-		    // and leave the prefix unchanged. An expression is wrapped in parentheses.
-		    if ( z_n.count(data_a) > i ) if ( ! z_n.equal_b(( ( ii_data_l )z_n.get_n( data_a , i ) ).mark4_s,"G")  ) { s = ""; bb = ay; break; }
+		    // Only columns whose mark4_s is "G" take part in GROUP BY. The others, and a number past
+		    // the columns, give empty text and leave the prefix unchanged. An expression is wrapped
+		    // in parentheses.
+		    if ( z_n.count(data_a) <= i || ! z_n.equal_b(( ( ii_data_l )z_n.get_n( data_a , i ) ).mark4_s,"G")  ) { s = ""; bb = ay; break; }
 		    if ( z_n.equal_b(z_n.trim_s(( ( ii_data_l )z_n.get_n( data_a , i ) ).select_s),"") ) s = ( ( ii_data_l )z_n.get_n( data_a , i ) ).name_s;
 		    else s = "(" + z_mt_n.edit_s( z_n.trim_s(( ( ii_data_l )z_n.get_n( data_a , i ) ).select_s) ) + ")";
 		    s = group_by_s + s; group_by_s = ",";
@@ -572,7 +573,7 @@ public partial class ii_program_l
 		  { s = _pmx_s(y,z_n.substring_s(y,4,4),z_n.inp_out_s,z_n.substring_s(y,9,4));  bb = ay; break; }
 		  // The M forms have no input or output part, so only the 8- and 13-character shapes are
 		  // valid for them.
-		  if ( 'M' == z_n.get_c(y,2) ) return set_data_err_b(s_si);
+		  if ( 'M' == z_n.get_c(y,1) ) return set_data_err_b(s_si);
 		  if ( 10 == z_n.length(y) && '_' == z_n.get_c(y,5) )
 		  { s = _pmx_s(y,z_n.real_test_s,z_n.substring_s(y,4,1),z_n.substring_s(y,6,4));  bb = ay; break; }
 		  if ( 12 == z_n.length(y) && '_' == z_n.get_c(y,7) )
@@ -685,7 +686,7 @@ public partial class ii_program_l
 		      if ( z_n.equal_b(y,"$_SQL_COUNT")  ) { s = "" + bp.sql_record_cnt_ix[0]; bb = ax; break; }
 		      if ( z_n.equal_b(y,"$_SQL_COLUMN") ) { s = "" + bp.sql_column_cnt_ix[0]; bb = ax; break; }
 		  } // end_for   ( int bn = z_n.count(z_mt_n.program_list_n.a) - 2; 0 <= bn; bn-- )
-		  bb = ay; break; } // $_SQL_COUNT,$_SQL_COLUMN,SQL_VALUE_n
+		  if ( ax != bb ) bb = ay; break; } // $_SQL_COUNT,$_SQL_COLUMN,SQL_VALUE_n
 		  return set_data_err_b(s_si); } // $XXX
 		if ( z_n.starts_with_b(y,"#") )                                                    // #
 		{ if ( 'T' == z_mt_n.program_c && 0 == z_n.sw_cgi ) { z_n.err_s = "TIME Data name \"" + s_si + "\" is not right(#...)"; return false; }
