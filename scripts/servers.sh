@@ -30,8 +30,9 @@ SQL
 ii_pg=/var/lib/postgresql/ii_26551 ii_bin=/usr/lib/postgresql/15/bin
 mkdir -p /var/run/postgresql && chown postgres:postgres /var/run/postgresql
 [ -f $ii_pg/PG_VERSION ] || runuser -u postgres -- $ii_bin/initdb -D $ii_pg -E UTF8 --auth-local=peer --auth-host=scram-sha-256 >/dev/null
-runuser -u postgres -- $ii_bin/pg_ctl -D $ii_pg status >/dev/null ||
- runuser -u postgres -- $ii_bin/pg_ctl -D $ii_pg -l $ii_pg/log -w -o "-p 26551 -c listen_addresses=localhost" start
+# started unless it answers; lock files left by a server that a machine's stop ended hold a PID that may be reused
+(exec 3<>/dev/tcp/127.0.0.1/26551) 2>/dev/null || { rm -f $ii_pg/postmaster.pid /var/run/postgresql/.s.PGSQL.26551.lock
+ runuser -u postgres -- $ii_bin/pg_ctl -D $ii_pg -l $ii_pg/log -w -o "-p 26551 -c listen_addresses=localhost" start; }
 ii_wait 26551
 runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 -p 26551 -d postgres <<SQL
 SELECT 'CREATE ROLE $II_F_USER' WHERE NOT EXISTS (SELECT FROM pg_roles WHERE rolname='$II_F_USER')\gexec
