@@ -10,7 +10,8 @@ if [ -n "$ii_pkgs" ]; then apt-get update -q && apt-get install -y -q $ii_pkgs; 
 export II_SERVER=localhost II_INSTANCE=${II_INSTANCE:-/var/lib/ii} II_SYSTEM=${II_SYSTEM:-TEST}
 export II_D_USER=II_TEST II_D_USER2=II_TEST2 II_D_PASSWORD=$(openssl rand -hex 12)
 export II_F_USER=ii_test II_F_USER2=ii_test2 II_F_PASSWORD=$(openssl rand -hex 12)
-ii_wait(){ for n in $(seq 60); do (exec 3<>/dev/tcp/127.0.0.1/$1) 2>/dev/null && return 0; sleep 1; done; echo "no server on port $1"; return 1; }
+ii_up(){ (exec 3<>/dev/tcp/127.0.0.1/$1) 2>/dev/null; }
+ii_wait(){ for n in $(seq 60); do ii_up $1 && return 0; sleep 1; done; echo "no server on port $1"; return 1; }
 # Firebird 3: the package cannot start it here
 mkdir -p /run/firebird3.0 && chown firebird:firebird /run/firebird3.0
 pgrep -x fbguard >/dev/null || runuser -u firebird -- /usr/sbin/fbguard -daemon -forever
@@ -31,7 +32,7 @@ ii_pg=/var/lib/postgresql/ii_26551 ii_bin=/usr/lib/postgresql/15/bin
 mkdir -p /var/run/postgresql && chown postgres:postgres /var/run/postgresql
 [ -f $ii_pg/PG_VERSION ] || runuser -u postgres -- $ii_bin/initdb -D $ii_pg -E UTF8 --auth-local=peer --auth-host=scram-sha-256 >/dev/null
 # started unless it answers; lock files left by a server that a machine's stop ended hold a PID that may be reused
-(exec 3<>/dev/tcp/127.0.0.1/26551) 2>/dev/null || { rm -f $ii_pg/postmaster.pid /var/run/postgresql/.s.PGSQL.26551.lock
+ii_up 26551 || { rm -f $ii_pg/postmaster.pid /var/run/postgresql/.s.PGSQL.26551.lock
  runuser -u postgres -- $ii_bin/pg_ctl -D $ii_pg -l $ii_pg/log -w -o "-p 26551 -c listen_addresses=localhost" start; }
 ii_wait 26551
 runuser -u postgres -- psql -q -v ON_ERROR_STOP=1 -p 26551 -d postgres <<SQL
