@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 /// <summary>
 /// One running program of a job: its data items and SQL state, and the lookups that set_data_b
-/// (002_part/src/ii_program_l.cs) rests on.
+/// (ii_program_l.set_data_b.cs) rests on.
 /// </summary>
 public partial class ii_program_l{
  public ii_z_l z_n;
