@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using Xunit;
 /// <summary>
-/// Issues 4 and 5: z_mt_n's sql_n and db_n, and set_data_b / edit_s as the example joins them.
+/// z_mt_n's sql_n and db_n, and set_data_b / edit_s as the example joins them.
 /// </summary>
 public class ii_program_l_t:IDisposable{
  ii_z_l z_n;

@@ -3,7 +3,7 @@ using System.Collections;
 using System.IO;
 using Xunit;
 /// <summary>
-/// Issue 2: ii_sql2d_l (Firebird, 'D') and ii_sql2f_l (Symfoware stand-in, 'F') on the real servers.
+/// ii_sql2d_l (Firebird, 'D') and ii_sql2f_l (Symfoware stand-in, 'F') on the real servers.
 /// </summary>
 public class ii_sql2_t{
  ii_z_l z_n;
