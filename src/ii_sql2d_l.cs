@@ -32,7 +32,7 @@ public class ii_sql2d_l{
  private string out_s;
  private string exception_s="";
  public ii_sql2d_l(ii_z_l z_ni,ii_z_mt_l z_mt_ni){
-  string a;
+  string separator_s;
   z_n=z_ni;
   z_mt_n=z_mt_ni;
   write_n=new ii_write_l(z_n);
@@ -41,10 +41,10 @@ public class ii_sql2d_l{
   if(OFF!=sw_sql)this.close_v(z_n.COMMIT);
   connection0_s="Server="+z_n.server_name_s+";";
   // Path separator follows instance_s: a leading "/" selects "/", anything else "\\".
-  a="\\";if(true==z_n.equal_b(z_n.substring_s(z_n.instance_s,0,1),"/"))a="/";
+  separator_s="\\";if(true==z_n.equal_b(z_n.substring_s(z_n.instance_s,0,1),"/"))separator_s="/";
   connection0_s=connection0_s
-               +";Database="+z_n.instance_s+a
-               +"I"+a+"DATABASE"+a+z_n.system_s+".I"+a+"I_"+z_n.system_s+".FDB;"
+               +";Database="+z_n.instance_s+separator_s
+               +"I"+separator_s+"DATABASE"+separator_s+z_n.system_s+".I"+separator_s+"I_"+z_n.system_s+".FDB;"
                +"connect timeout="+z_n.timeout_connect+";Charset=UNICODE_FSS;";
   sw_sql=OFF;
  }
@@ -55,11 +55,10 @@ public class ii_sql2d_l{
  public int sql(ArrayList data_ai,string command_si,
                 string user_id_si,string passwd_si,string sql_si,
                 string file_si,string add_si,string encode_si){
-  bool b,a_bool;
+  bool b,read_b;
   string sql_key_s;
-  int column_cnt,record_cnt,row_affected;
+  int column_cnt,row_state_i,row_affected;
   string value;
-  int index;
   try{
    rc=0;
    z_n.db_cancel=-1;
@@ -99,12 +98,12 @@ public class ii_sql2d_l{
    if(true==z_n.starts_with_b(sql_key_s,"BEGIN ")){
     for(i=6;z_n.length(sql_si)>i;i++)if(' '!=z_n.get_c(sql_si,i))break;
     if(true==z_n.starts_with_b(z_n.substring_s(sql_key_s,i),"TRAN")){
-     if(0==sw_transaction){
+     if(OFF==sw_transaction){
       z_mt_n.trace_v(0,"#####(BEGIN TRANSACTION)#####");
       exception_s="BeginTransaction()";
       Transaction_n=Connection_n.BeginTransaction();
       Command_n.Transaction=Transaction_n;
-      sw_transaction=1;
+      sw_transaction=ON;
      }
      return this.fin();
     }
@@ -129,14 +128,14 @@ public class ii_sql2d_l{
    // previous counts in place.
    z_n.db_affected_cnt=0;z_n.db_column_cnt=z_n.db_record_cnt=0;
    z_n.db_error_s="";z_n.db_i_error_s="";
-   index=0;record_cnt=0;
+   row_state_i=0;
    z_n.db_column_cnt=0;
    column_cnt=0;
-   // record_cnt is a state flag, not a count: 0 or index (0) means a new result set, so the header
+   // row_state_i is a state, not a count: 0 means a new result set, so the header
    // is read again; 1 means the next row is needed; 2 means the current row continues. Example: 2
    // columns, 1 row gives 0 -> read -> 2 -> 2 -> 1 -> read fails -> NextResult.
    for(;;){
-    if(index>=record_cnt){
+    if(0>=row_state_i){
      z_n.db_column_cnt=DataReader_n.FieldCount;
      if(0==column_cnt)column_cnt=z_n.db_column_cnt;
      else{
@@ -160,27 +159,27 @@ public class ii_sql2d_l{
      z_n.db_affected_cnt=z_n.db_affected_cnt+row_affected;
     }
     exception_s="Read()";
-    if(1>=record_cnt){
+    if(1>=row_state_i){
      // sql_limit caps the number of rows returned; fin() resets it to 0, so each limit applies to
      // one call only.
      if(0!=z_n.sql_limit && z_n.db_record_cnt>=z_n.sql_limit){
       return fin();
      }
-     a_bool=DataReader_n.Read();
-     if(false==a_bool){
+     read_b=DataReader_n.Read();
+     if(false==read_b){
       exception_s="NextResult()";
-      a_bool=DataReader_n.NextResult();
-      if(false==a_bool){
+      read_b=DataReader_n.NextResult();
+      if(false==read_b){
        return this.fin();
       }
-      record_cnt=index;continue;
+      row_state_i=0;continue;
      }
      z_n.db_record_cnt++;
      column=0;out_s="";
     }
     if(column>=z_n.db_column_cnt){
      // All columns of this row are done; ask the reader for the next row.
-     record_cnt=1;continue;
+     row_state_i=1;continue;
     }
     if(true==DataReader_n.IsDBNull(column))value="";
     else if(-1!=z_n.index(dbtype_sx,DataReader_n.GetDataTypeName(column))){
@@ -196,14 +195,14 @@ public class ii_sql2d_l{
      if(true==z_n.equal_b(value,"System.Byte[]")){
       value="";
       byte[] bytes_byte=(byte[])DataReader_n.GetValue(column);
-      for(int i=0;i<=z_n.length((bytes_byte))-1;i++){
+      for(int i=0;i<=z_n.length(bytes_byte)-1;i++){
        value=value+z_n.to_string_s(bytes_byte[i]);
       }
      }
     }
     column++;
     if(OFF==sw_file){
-     z_n.add_v(data_ai,value);record_cnt=2;continue;
+     z_n.add_v(data_ai,value);row_state_i=2;continue;
     }
     ii_zz_l csv_n=new ii_zz_l();
     out_s=out_s+z_n.csv_out_s(csv_n,value,file_si);
@@ -215,7 +214,7 @@ public class ii_sql2d_l{
       return this.error(sql_si);
      }
     }
-    record_cnt=2;
+    row_state_i=2;
    }
   }catch(Firebird.FbException e_ni){
    sql_error(e_ni);
@@ -285,7 +284,7 @@ public class ii_sql2d_l{
  public int transaction(int commit_ii){
   int result_i=0;
   if(z_n.NOT_TRANSACTION==commit_ii)return 0;
-  if(1==sw_transaction){
+  if(ON==sw_transaction){
    try{
     if(z_n.COMMIT==commit_ii){
      Transaction_n.Commit();z_mt_n.trace_v(0,"#####(COMMIT TRANSACTION)#####");
@@ -297,7 +296,7 @@ public class ii_sql2d_l{
     z_n.db_i_error_s="ERROR";
     result_i=1;
    }
-   sw_transaction=0;
+   sw_transaction=OFF;
   }
   return result_i;
  }
@@ -314,6 +313,6 @@ public class ii_sql2d_l{
   }
   sw_sql=OFF;
   // A transaction left open ends with the connection.
-  sw_transaction=0;
+  sw_transaction=OFF;
  }
 }
