@@ -153,11 +153,11 @@ public class ii_z_l{
   return true;
  }
  // Characters counted from 1 (a surrogate pair is one): from start, length of them (-1 to the end);
- // with o 0 the third number is the last position. Out of range gives what is there.
- public string set_unicode_s(string s_si,int start_ii,int length_ii,int o_ii){
+ // with sw_length 0 the third number is the last position. Out of range gives what is there.
+ public string set_unicode_s(string s_si,int start_ii,int length_ii,int sw_length_ii){
   string r_s="";
   int n_i=0;
-  long end_l=(-1==length_ii)?long.MaxValue:(0==o_ii)?length_ii:(long)start_ii+length_ii-1;
+  long end_l=(-1==length_ii)?long.MaxValue:(0==sw_length_ii)?length_ii:(long)start_ii+length_ii-1;
   for(int i=0;length(s_si)>i;i++){
    if(!(0<i&&char.IsSurrogatePair(s_si,i-1)))n_i++;
    if(start_ii<=n_i&&end_l>=n_i)r_s=r_s+get_c(s_si,i);

@@ -60,15 +60,15 @@ public class ii_z_mt_l{
   return edit_s(alias_si);
  }
  /// <summary>
- /// The alias of an item's dictionary table, "L_" + its column name. bl: it has a dictionary
- /// table and left column; bi: its name is blank; bj: it is an expression; bk: its dictionary
- /// table is the program's own table.
+ /// The alias of an item's dictionary table, "L_" + its column name. dictionary: it has a
+ /// dictionary table and left column; blank: its name is blank; expression: it is an expression;
+ /// own_table: its dictionary table is the program's own table.
  /// </summary>
- public string alias_s(ii_zz_l bi_ni,ii_zz_l bj_ni,ii_zz_l bk_ni,ii_zz_l bl_ni,ii_data_l data_ni){
-  bi_ni.i=z_n.equal_b(z_n.trim_s(data_ni.name_s),"")?1:0;
-  bj_ni.i=z_n.equal_b(z_n.trim_s(data_ni.select_s),"")?0:1;
-  bk_ni.i=z_n.equal_b(z_n.trim_s(data_ni.dictionary_table_s),program_n().table_s)?1:0;
-  bl_ni.i=(z_n.equal_b(z_n.trim_s(data_ni.dictionary_table_s),"")
+ public string alias_s(ii_zz_l blank_ni,ii_zz_l expression_ni,ii_zz_l own_table_ni,ii_zz_l dictionary_ni,ii_data_l data_ni){
+  blank_ni.i=z_n.equal_b(z_n.trim_s(data_ni.name_s),"")?1:0;
+  expression_ni.i=z_n.equal_b(z_n.trim_s(data_ni.select_s),"")?0:1;
+  own_table_ni.i=z_n.equal_b(z_n.trim_s(data_ni.dictionary_table_s),program_n().table_s)?1:0;
+  dictionary_ni.i=(z_n.equal_b(z_n.trim_s(data_ni.dictionary_table_s),"")
         || z_n.equal_b(z_n.trim_s(data_ni.dictionary_left_s),""))?0:1;
   return "L_"+z_n.dot_string_s(z_n.trim_s(data_ni.name_s));
  }
