@@ -22,8 +22,8 @@ public class ii_z_mt_l{
   sql_n=new ii_sql_l(z_n,this);
  }
  // Writes one trace line; level is kept for the caller's grouping.
- public void trace_v(int level_i,string text_s){
-  System.Diagnostics.Trace.WriteLine(text_s);
+ public void trace_v(int level_ii,string text_si){
+  System.Diagnostics.Trace.WriteLine(text_si);
  }
  private ii_program_l program_n(){
   return (ii_program_l)z_n.get_n(program_list_n.a,z_n.count(program_list_n.a)-1);
